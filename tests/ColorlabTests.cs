@@ -142,9 +142,10 @@ namespace Tests
         public void StartShowsTheRgbCubeWithItsAxisArrows()
         {
             Color[,] picture = window.StartPicture;
+            Rectangle drawn = Drawn(picture);
 
             Assert.Equal("Rx = 20° | Vx = 0° / s | Ax = 0° / s² | Ry = 120° | Vy = 0° / s | Ay = 0° / s²", window.StartLabels);
-            Assert.True(Drawn(picture).Width > 200 && Drawn(picture).Height > 200, Drawn(picture).ToString());
+            Assert.True(drawn.Width > 200 && drawn.Height > 200, drawn.ToString());
             Assert.True(Count(picture, Red) > 100 && Count(picture, Green) > 100 && Count(picture, Blue) > 100);
         }
 
@@ -216,14 +217,13 @@ namespace Tests
         {
             Control gl = window.Find<Control>("glControl");
             Color[,] before = window.Picture();
-            MethodInfo raise = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
-            raise.Invoke(gl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0) });
-            raise = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
-            raise.Invoke(gl, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 140, 70, 0) });
-            raise = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
-            raise.Invoke(gl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 140, 70, 0) });
-            raise = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
-            raise.Invoke(gl, new object[] { new MouseEventArgs(MouseButtons.None, 0, 200, 200, 0) });
+            Action<string, MouseButtons, int, int> mouse = (handler, button, x, y) =>
+                typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(gl, new object[] { new MouseEventArgs(button, 0, x, y, 0) });
+            mouse("OnMouseDown", MouseButtons.Left, 100, 100);
+            mouse("OnMouseMove", MouseButtons.Left, 140, 70);
+            mouse("OnMouseUp", MouseButtons.Left, 140, 70);
+            mouse("OnMouseMove", MouseButtons.None, 200, 200);
             window.Tick(1);
 
             Assert.Equal("Rx = 30° | Vx = 0° / s | Ax = 0° / s² | Ry = 40° | Vy = 0° / s | Ay = 0° / s²", window.Labels());
@@ -253,7 +253,7 @@ namespace Tests
             Application.DoEvents();
             Rectangle wide = Drawn(window.Picture());
 
-            // The picture scales with the control's shorter side and stays centred.
+            // The picture scales with the control's shorter side, its offset from the centre too.
             double scale = Math.Min(gl.Width, gl.Height) / side;
             Assert.True(gl.Width > gl.Height + 150);
             Assert.InRange(scale, 1.05, 2);

@@ -44,7 +44,7 @@ namespace Tests
             statistics.Stop();
             if (placedNgen)
                 File.Delete(Ngen);
-            File.Delete(Path.Combine(Markers, version + ".dat"));
+            File.Delete(Marker);
             Directory.Delete(product, true);
         }
 
