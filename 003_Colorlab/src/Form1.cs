@@ -127,7 +127,8 @@ namespace Colorlab
             Gl.glLightfv(Gl.GL_LIGHT0, Gl.GL_AMBIENT, ambientLightColor);
             Gl.glLightfv(Gl.GL_LIGHT0, Gl.GL_DIFFUSE, diffuseLightColor);
             Gl.glLightfv(Gl.GL_LIGHT0, Gl.GL_POSITION, position0);
-            Gl.glLightfv(Gl.GL_LIGHT0, Gl.GL_SPECULAR, modelAmbientLightColor);
+            Gl.glLightfv(Gl.GL_LIGHT0, Gl.GL_SPECULAR, materialSpecularLightColor);
+            Gl.glLightModelfv(Gl.GL_LIGHT_MODEL_AMBIENT, modelAmbientLightColor);
             Gl.glLightfv(Gl.GL_LIGHT1, Gl.GL_AMBIENT, ambientLightColor);
             Gl.glLightfv(Gl.GL_LIGHT1, Gl.GL_DIFFUSE, diffuseLightColor);
             Gl.glLightfv(Gl.GL_LIGHT1, Gl.GL_POSITION, position1);
