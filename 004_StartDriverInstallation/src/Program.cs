@@ -144,6 +144,7 @@ namespace StartDriverInstallation
                 inbox.ShowDialog();
                 inbox.TopMost = true;
                 inbox.Close();
+                inbox.Dispose();
             }
             catch (Exception)
             {
