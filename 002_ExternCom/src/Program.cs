@@ -40,6 +40,9 @@ namespace ExternCom
             out int lpNumberOfBytesRead  //put an out parameter at the end rather than ref!
         );
 
+        [DllImport("kernel32.dll", SetLastError = true)]
+        static extern bool CloseHandle(IntPtr hObject);
+
         public static byte[] ReadMemory(int dwProcessId, IntPtr address, int numOfBytes, out int bytesRead)
         {
             IntPtr processHandle = OpenProcess(ProcessAccessFlags.All, false, dwProcessId);
@@ -49,6 +52,7 @@ namespace ExternCom
             // bytesRead may be smaller than numOfBytes; the rest of the buffer stays zero and is
             // still returned at full length.
             ReadProcessMemory(processHandle, address, buffer, numOfBytes, out bytesRead);
+            CloseHandle(processHandle);
 
             return buffer;
         }
