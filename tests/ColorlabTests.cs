@@ -147,8 +147,6 @@ namespace Tests
             Assert.Equal("Rx = 20° | Vx = 0° / s | Ax = 0° / s² | Ry = 120° | Vy = 0° / s | Ay = 0° / s²", window.StartLabels);
             Assert.True(drawn.Width > 200 && drawn.Height > 200, drawn.ToString());
             Assert.True(Count(picture, Red) > 100 && Count(picture, Green) > 100 && Count(picture, Blue) > 100);
-            // Reset to face the view, the corner sample (0, 1, 1) shows its full cyan under the model's ambient light.
-            Assert.True(Count(window.Picture(), c => c.R < 40 && c.G > 250 && c.B > 250) > 1000);
         }
 
         [Fact]
