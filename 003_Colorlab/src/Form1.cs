@@ -51,7 +51,7 @@ namespace Colorlab
         private float modRotX, modRotY;
         private float modModRotX, modModRotY;
         private Draw draw;
-        private bool b;
+        private bool dragging;
         private int oldX, oldY;
 
         public Form1()
@@ -700,7 +700,7 @@ namespace Colorlab
         {
             // This flag is set only between mouse down and mouse up, so moves without a held
             // button are ignored.
-            b = true;
+            dragging = true;
 
             oldX = e.X;
             oldY = e.Y;
@@ -708,7 +708,7 @@ namespace Colorlab
 
         private void glControl_MouseMove(object sender, MouseEventArgs e)
         {
-            if (b)
+            if (dragging)
             {
                 // The value is clamped to the scrollbar's -180..180 bounds. Setting Value outside
                 // Minimum..Maximum throws. The assignment also raises ValueChanged, which calls
@@ -728,7 +728,7 @@ namespace Colorlab
 
         private void glControl_MouseUp(object sender, MouseEventArgs e)
         {
-            b = false;
+            dragging = false;
         }
 
         // Jelenet kirajzolása
