@@ -74,8 +74,7 @@ namespace ExternCom
             }
             // Needs at least 16 hex digits (8 bytes), otherwise BitConverter throws and Main
             // prints nothing.
-            Int64 valueInt64 = BitConverter.ToInt64(b, 0);
-            return valueInt64;
+            return BitConverter.ToInt64(b, 0);
         }
 
         /// <summary>
@@ -105,16 +104,16 @@ namespace ExternCom
                     byte[] bRet;
                     Int64 pId;
                     Int64 startAddr;
-                    Int64 iLength2;
+                    Int64 iLength;
                     int bytesRead;
 
                     pId       = HexStringToInt64(args[2]);
                     startAddr = HexStringToInt64(args[3]);
-                    iLength2  = HexStringToInt64(args[4]);
+                    iLength   = HexStringToInt64(args[4]);
 
                     // The three values are cast down to int and IntPtr here; an address above 32
                     // bits needs a 64-bit process.
-                    bRet      = Program.ReadMemory((int)pId, (System.IntPtr)startAddr, (int)iLength2, out bytesRead);
+                    bRet      = Program.ReadMemory((int)pId, (System.IntPtr)startAddr, (int)iLength, out bytesRead);
 
                     Console.Write(GetUGRVals(dllfile, bRet));
 
