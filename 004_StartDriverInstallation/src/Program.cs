@@ -137,14 +137,14 @@ namespace StartDriverInstallation
                 ngProc.Start();
 
                 // Progressbar starten
-                Form1 inbox = new Form1(ngProc);
+                Form1 progressForm = new Form1(ngProc);
                 // ShowDialog blocks until the form closes, so driver installation starts only
                 // after that. Any exception from ngen or the form is swallowed, and driver
                 // installation still follows.
-                inbox.ShowDialog();
-                inbox.TopMost = true;
-                inbox.Close();
-                inbox.Dispose();
+                progressForm.ShowDialog();
+                progressForm.TopMost = true;
+                progressForm.Close();
+                progressForm.Dispose();
             }
             catch (Exception)
             {
@@ -159,13 +159,13 @@ namespace StartDriverInstallation
                 x64 = true;
             }
 
-            string driverVersion = Path.GetDirectoryName(Application.ExecutablePath) + @"\DriverVersion.txt";
-            if (File.Exists(driverVersion))
+            string driverVersionFile = Path.GetDirectoryName(Application.ExecutablePath) + @"\DriverVersion.txt";
+            if (File.Exists(driverVersionFile))
             {
-                string[] versionFiles = File.ReadAllLines(driverVersion);
-                if ((versionFiles != null) && (versionFiles.Length > 0))
+                string[] versionLines = File.ReadAllLines(driverVersionFile);
+                if ((versionLines != null) && (versionLines.Length > 0))
                 {
-                    string driverDatName = versionFiles[0];
+                    string driverDatName = versionLines[0];
                     // There is one marker file per driver version, named after the first line of
                     // DriverVersion.txt. A first line of "v2" gives "EvsazoInstallInfo\v2.dat",
                     // and if that file exists the installer is skipped.
