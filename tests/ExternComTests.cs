@@ -11,9 +11,9 @@ namespace Tests
 {
     public class ExternComTests
     {
-        static readonly string Exe = Built.File("002_ExternCom", "ExternCom.exe");
+        static readonly string Exe = Built.File("ExternCom", "ExternCom.exe");
         static readonly string UgrDiag = Built.File("stubs/UgrDiag", "UgrDiag.dll");
-        static readonly byte[] Ldt = File.ReadAllBytes(Path.Combine(Built.Root, "002_ExternCom", "sample.ldt"));
+        static readonly byte[] Ldt = File.ReadAllBytes(Path.Combine(Built.Root, "ExternCom", "sample.ldt"));
 
         static string Hex(long value)
         {

@@ -25,7 +25,7 @@ namespace Tests
         public StartDriverInstallationTests()
         {
             drivers = Path.Combine(product, "drivers");
-            string built = Path.GetDirectoryName(Built.File("004_StartDriverInstallation", "StartDriverInstallation.exe"));
+            string built = Path.GetDirectoryName(Built.File("StartDriverInstallation", "StartDriverInstallation.exe"));
             Directory.CreateDirectory(drivers);
             foreach (string file in Directory.GetFiles(built))
                 File.Copy(file, Path.Combine(drivers, Path.GetFileName(file)));
